@@ -1,0 +1,27 @@
+namespace AppHelper.Converters
+{
+	using System;
+	using Cirrious.CrossCore.Converters;
+	using Cirrious.CrossCore.UI;
+
+	public class BooleanToInverseVisibiltyConverter : MvxValueConverter
+	{
+
+		#region methods
+
+		public object Convert(object value, Type targetType, object parameter, string language)
+		{
+			// Anything that is not a boolean true, including null or a non-bool, yields Visible;
+			// only true collapses.
+			return (bool)!(value is bool && (bool)value) ? MvxVisibility.Visible : MvxVisibility.Collapsed;
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, string language)
+		{
+			// Only Collapsed maps back to true; Visible, Hidden or a non-visibility value all give
+			// false.
+			return (bool)(value is MvxVisibility && (MvxVisibility)value == MvxVisibility.Collapsed);
+		}
+		#endregion
+	}
+}

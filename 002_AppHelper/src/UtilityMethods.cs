@@ -1,0 +1,9 @@
+namespace AppHelper
+{
+	public class UtilityMethods
+	{
+		public UtilityMethods()
+		{
+		}
+	}
+}

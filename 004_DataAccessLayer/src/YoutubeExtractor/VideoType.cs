@@ -1,0 +1,14 @@
+namespace YoutubeExtractor
+{
+    /// <summary>
+    /// Unknown comes last, so its value follows the known formats.
+    /// </summary>
+    public enum VideoType
+    {
+        Mobile,
+        Flash,
+        Mp4,
+        WebM,
+        Unknown
+    }
+}

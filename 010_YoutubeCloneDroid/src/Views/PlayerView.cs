@@ -1,0 +1,106 @@
+using System;
+using Android.Views;
+using Android.Widget;
+using YoutubeClone.Droid.ViewModels;
+using Cirrious.MvvmCross.Binding.BindingContext;
+using Android.App;
+using Android.Content.PM;
+using DataAccessLayer.Youtube.Helper;
+using YoutubeExtractor;
+using YoutubeClone.Droid.Converters;
+
+namespace YoutubeClone.Droid.Views
+{
+	[Activity(Label = "", ScreenOrientation = ScreenOrientation.Portrait)]
+	public class PlayerView : BaseView
+	{
+		public PlayerView()
+			: base()
+		{
+		}
+
+		private PlayerViewModel PageViewModel
+		{
+			get { return (PlayerViewModel)ViewModel; }
+		}
+
+		/// <summary>
+		/// Playback starts as soon as the view is built. The full-screen button launches a
+		/// result-returning activity whose request code is the resource id PlayerRequestCode.
+		/// </summary>
+		public override void StartView()
+		{
+			SetContentView(Resource.Layout.PlayerView);
+
+			AddBanner(2131427407, AppHelper.AdsUnitType.PlayerScreen);
+
+			var set = this.CreateBindingSet<PlayerView, PlayerViewModel>();
+			set.Bind(BindableProgress).For(p => p.Visible).To(vm => vm.ProgressBarVisibility);
+			set.Apply();
+
+			// The url argument is not used; PlayVideo resolves the stream from
+			// SelectedVideo.VideoId instead.
+			PlayVideo(PageViewModel.SelectedVideo.PlayUrl);
+
+			Button btn_fullscreen = (Button)FindViewById(Resource.Id.btn_fullscreen);
+			btn_fullscreen.Click += delegate
+			{
+				Android.Content.Intent intent = new Android.Content.Intent(this, typeof(FullScreenActivity));
+				intent.PutExtra("MyData", "Data from Activity1");
+				this.StartActivityForResult(intent, Resource.Id.PlayerRequestCode);
+			};
+		}
+
+		public override void OnBackPressed()
+		{
+			base.OnBackPressed();
+		}
+
+		/// <summary>
+		/// async void, so callers cannot await it. Every failure is caught here and playback
+		/// silently does not start.
+		/// </summary>
+		private async void PlayVideo(string url)
+		{
+			try
+			{
+				YoutubeExtractor.VideoInfo VideoInfo = await YoutubeFeeds.GetVideoUri(PageViewModel.SelectedVideo.VideoId);
+
+				if (VideoInfo != null)
+				{
+					string videoUrl = VideoInfo.DownloadUrl;
+					VideoView VideoView = (VideoView)FindViewById(Resource.Id.VideoPlayerWebView);
+					MediaController MediaController = new MediaController(this);
+
+					// The controller must be anchored to the view and linked to it as the media
+					// player before the view adopts it, or the controls have nothing to drive.
+					MediaController.SetAnchorView(VideoView);
+					MediaController.SetMediaPlayer(VideoView);
+
+					VideoView.SetMediaController(MediaController);
+
+					Android.Net.Uri videoUri = Android.Net.Uri.Parse(videoUrl);
+					VideoView.SetVideoURI(videoUri);
+					VideoView.Start();
+				}
+			}
+			catch (Exception ex)
+			{
+				string msg = ex.Message;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Loads every link inside the same WebView instead of handing it to an external browser.
+	/// </summary>
+	public class PlayerWebViewClient : Android.Webkit.WebViewClient
+	{
+		public override bool ShouldOverrideUrlLoading(Android.Webkit.WebView view, string url)
+		{
+			view.LoadUrl(url);
+			return true;
+		}
+	}
+
+}
