@@ -87,8 +87,8 @@ namespace DataAccessLayer.Youtube.Helper
             var playlistitems = new VideoList();
             do
             {
-                var url = ServerSettings.SearchPlaylistResponseUrl(channelId, query,
-                    jsonResponse.nextPageToken);
+                var url = ServerSettings.SearchListResponseUrl(channelId,
+                    jsonResponse.nextPageToken, query);
                 var response = await HttpClientController.GetAsync(url);
 
                 if (response.Response.IsSucceeded)
@@ -168,7 +168,7 @@ namespace DataAccessLayer.Youtube.Helper
 
             foreach (var item in list.items)
             {
-                var playlistitems = await GetPlayListItems(item.id);
+                var playlistitems = await GetPlayListItems(item.PlayListId);
                 playlist.items.Add(item);
             }
 
