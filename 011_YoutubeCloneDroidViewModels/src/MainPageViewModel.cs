@@ -34,6 +34,7 @@ namespace YoutubeClone.Droid.ViewModels
         //Navigate to SearchPage
         public void NavigateToSearchPage()
         {
+            NavigationParameter = null;
             base.ShowViewModel<SearchViewModel>();
         }
         //*****************************************************************************************************
@@ -60,6 +61,7 @@ namespace YoutubeClone.Droid.ViewModels
         //NAvigate to Search Page
         public void NavigateToSearchPage(object parameter)
         {
+            NavigationParameter = null;
             base.ShowViewModel<SearchViewModel>();
         }
 

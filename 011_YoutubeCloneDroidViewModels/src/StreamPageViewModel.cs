@@ -34,6 +34,7 @@ namespace YoutubeClone.Droid.ViewModels
         //NAvigate to Search Page
         public void NavigateToSearchPage()
         {
+            NavigationParameter = null;
             base.ShowViewModel<SearchViewModel>();
         }
         //*****************************************************************************************************
@@ -69,6 +70,7 @@ namespace YoutubeClone.Droid.ViewModels
         //NAvigate to Search Page
         public void NavigateToSearchPage(object parameter)
         {
+            NavigationParameter = null;
             base.ShowViewModel<SearchViewModel>();
         }
 

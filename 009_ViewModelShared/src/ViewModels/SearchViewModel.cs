@@ -59,11 +59,15 @@ namespace ViewModelShared.ViewModels
         }
 
         /// <summary>
-        /// Expects a PlayListItem in NavigationParameter and searches by its title.
+        /// Searches by the title of the PlayListItem in NavigationParameter. Opened from the search button there is
+        /// none, and the screen keeps its own title, ready for typed text.
         /// </summary>
         public void Init()
         {
             PlayListItem playList = (PlayListItem)BaseViewModel.NavigationParameter;
+
+            if (playList == null)
+                return;
 
             PageTitle = playList.Title;
 
