@@ -1,7 +1,4 @@
 using System;
-using Android.Graphics.Drawables;
-using Android.Media;
-using Android.Widget;
 using Cirrious.CrossCore.Converters;
 using System.Globalization;
 

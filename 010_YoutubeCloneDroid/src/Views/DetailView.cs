@@ -30,7 +30,7 @@ namespace YoutubeClone.Droid.Views
 			SetContentView(Resource.Layout.DetailView);
 			ActionBar.SetDisplayHomeAsUpEnabled(true);
 
-			AddBanner(2131427407, AppHelper.AdsUnitType.DetailScreen);
+			AddBanner(2131427407, AppHelper.AdsUnitType.DetailPage);
 
 			var set = this.CreateBindingSet<DetailView, DetailViewModel>();
 			// Ties the shared loading overlay to the view model's busy flag.

@@ -27,7 +27,7 @@ namespace YoutubeClone.Droid.Views
         {
             SetContentView(Resource.Layout.MainPageView);
 
-            AddBanner(2131427407, AppHelper.AdsUnitType.HomeScreen);
+            AddBanner(2131427407, AppHelper.AdsUnitType.MainPage);
 
             var set = this.CreateBindingSet<MainPageView, MainPageViewModel>();
             set.Bind(BindableProgress).For(p => p.Visible).To(vm => vm.ProgressBarVisibility);

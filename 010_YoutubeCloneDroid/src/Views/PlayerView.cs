@@ -32,7 +32,7 @@ namespace YoutubeClone.Droid.Views
 		{
 			SetContentView(Resource.Layout.PlayerView);
 
-			AddBanner(2131427407, AppHelper.AdsUnitType.PlayerScreen);
+			AddBanner(2131427407, AppHelper.AdsUnitType.PlayerPage);
 
 			var set = this.CreateBindingSet<PlayerView, PlayerViewModel>();
 			set.Bind(BindableProgress).For(p => p.Visible).To(vm => vm.ProgressBarVisibility);
@@ -46,9 +46,22 @@ namespace YoutubeClone.Droid.Views
 			btn_fullscreen.Click += delegate
 			{
 				Android.Content.Intent intent = new Android.Content.Intent(this, typeof(FullScreenActivity));
-				intent.PutExtra("MyData", "Data from Activity1");
+				intent.PutExtra("VideoId", PageViewModel.SelectedVideo.VideoId);
 				this.StartActivityForResult(intent, Resource.Id.PlayerRequestCode);
 			};
+
+			PageViewModel.PropertyChanged += PageViewModel_PropertyChanged;
+		}
+
+		/// <summary>
+		/// A video tapped in the list takes the place of the one playing.
+		/// </summary>
+		void PageViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == "SelectedVideo")
+			{
+				PlayVideo(PageViewModel.SelectedVideo.PlayUrl);
+			}
 		}
 
 		public override void OnBackPressed()

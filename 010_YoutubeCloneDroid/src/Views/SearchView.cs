@@ -1,4 +1,3 @@
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using YoutubeClone.Droid.ViewModels;
@@ -27,7 +26,7 @@ namespace YoutubeClone.Droid.Views
 			SetContentView(Resource.Layout.SearchView);
 			ActionBar.SetDisplayHomeAsUpEnabled(true);
 
-			AddBanner(2131427407, AppHelper.AdsUnitType.SearchScreen);
+			AddBanner(2131427407, AppHelper.AdsUnitType.SearchPage);
 
 			var set = this.CreateBindingSet<SearchView, SearchViewModel>();
 			set.Bind(BindableProgress).For(p => p.Visible).To(vm => vm.ProgressBarVisibility);
