@@ -1,0 +1,35 @@
+using System.Linq;
+using AppHelper;
+using AppHelper.Manager;
+using DataAccessLayer.Youtube.Helper;
+using Xunit;
+
+namespace YoutubeClone.Tests
+{
+    public class CatalogueAndAdsTests
+    {
+        [Fact]
+        public void Job19_Catalogue_GivesEachCategoryOnce_AndTheCoursesOfOne()
+        {
+            var categories = VirtualUniversityFeeds.Courses();
+            Assert.Equal("ABF", categories[0].Code);
+            Assert.Equal("Accounting, Banking & Finance", categories[0].Title);
+            Assert.Equal(categories.Count, categories.Select(c => c.Code).Distinct().Count());
+
+            var sociology = VirtualUniversityFeeds.CoursesItems("SOC");
+            Assert.Equal(new[] { "SOC101", "SOC401" }, sociology.Select(c => c.Code));
+            Assert.Empty(VirtualUniversityFeeds.CoursesItems("NONE"));
+        }
+
+        [Fact]
+        public void Job21_AdUnit_FollowsDeviceAndPage_AndIsNullForPairsNotListed()
+        {
+            Assert.Equal(AdsUnitConstant.AndroidMainPage, GoogleAdsManager.GetAdsUnitAds(DeviceType.Droid, AdsUnitType.MainPage));
+            Assert.Equal(AdsUnitConstant.AndroidPlayListPage, GoogleAdsManager.GetAdsUnitAds(DeviceType.Droid, AdsUnitType.PlayListPage));
+            Assert.Equal(AdsUnitConstant.IosInnerPageUnitId, GoogleAdsManager.GetAdsUnitAds(DeviceType.Iphone, AdsUnitType.InnerPage));
+            Assert.Null(GoogleAdsManager.GetAdsUnitAds(DeviceType.Iphone, AdsUnitType.MainPage));
+            Assert.Null(GoogleAdsManager.GetAdsUnitAds(DeviceType.Droid, AdsUnitType.InnerPage));
+            Assert.Null(GoogleAdsManager.GetAdsUnitAds(DeviceType.Ipad, AdsUnitType.InnerPage));
+        }
+    }
+}
