@@ -76,7 +76,8 @@ namespace BusinessLogicLayer
 				// With no cached file, the caller waits for the server; otherwise the cached copy
 				// is returned at once.
 				if (string.IsNullOrEmpty (strPlayListObject)) {
-					return await GetAllPlayListsFromServer ();
+					var fromServer = await GetAllPlayListsFromServer ();
+					return fromServer.items.Count > 0 ? (SharedData.PlayListContainer = fromServer) : fromServer;
 				}
 				
 				// Not awaited, so the refresh rewrites the file in the background and its failures

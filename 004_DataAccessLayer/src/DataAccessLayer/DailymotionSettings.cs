@@ -4,10 +4,11 @@ namespace DataAccessLayer
     {
         public const string ClientId = "YOUR_CLIENT_ID";
         public const string ClientSecret = "YOUR_CLIENT_SECRET";
+        private static readonly string ApiBase = System.Environment.GetEnvironmentVariable("DAILYMOTION_API_BASE") ?? "https://api.dailymotion.com/";
         /// <summary>
         /// Account segment and resource path are appended per request.
         /// </summary>
-        public const string ServiceBaseUrl = "https://api.dailymotion.com/user/";
+        public static readonly string ServiceBaseUrl = ApiBase + "user/";
         /// <summary>
         /// Page size sent with every request; both URL builders use it.
         /// </summary>
@@ -25,7 +26,7 @@ namespace DataAccessLayer
         public static string GetVideosUrl(string playListId, int pageId)
         {
             // The fields list here must stay in step with DailymotionVideoItem.
-            var url = "https://api.dailymotion.com/playlist/" + playListId + "/" + "videos?fields=id,title,duration,thumbnail_url,owner,owner_screenname,description,created_time,embed_url,media_type,views_total,thumbnail_720_url,thumbnail_480_url,thumbnail_360_url,thumbnail_180_url" +
+            var url = ApiBase + "playlist/" + playListId + "/" + "videos?fields=id,title,duration,thumbnail_url,owner,owner_screenname,description,created_time,embed_url,media_type,views_total,thumbnail_720_url,thumbnail_480_url,thumbnail_360_url,thumbnail_180_url" +
                 "&page=" + pageId + "&limit=" + PageLimit;
             return url;
         }

@@ -9,7 +9,8 @@ namespace DataAccessLayer.Youtube.Helper
     {
         public const string UserId = "vu";
         public const int MaxResults = 25;
-        public const string BaseUrl = "https://www.googleapis.com/youtube/v3/";
+        public static readonly string BaseUrl = System.Environment.GetEnvironmentVariable("YOUTUBE_API_BASE") ?? "https://www.googleapis.com/youtube/v3/";
+        public static readonly string WatchUrl = System.Environment.GetEnvironmentVariable("YOUTUBE_WATCH_URL") ?? "http://www.youtube.com/watch?v=";
         public const string GoogleAuthenticationKey = "YOUR_GOOGLE_API_KEY";
         public const string BaseThumbnailsUrl = "https://i.ytimg.com/vi/";
 

@@ -96,17 +96,12 @@ namespace DataAccessLayer.Youtube.Helper
                     var content = response.DataString;
                     jsonResponse = JsonConvert.DeserializeObject<SearchPlaylistItems>(content);
 
-                    // Aggregate without a seed throws on an empty sequence, so a page with no
-                    // search results makes this call fail.
-                    var commaIds =
-                        jsonResponse.items.Select(
-                            playListSnippetResponseItem => playListSnippetResponseItem.id.videoId).Aggregate(
-                                (s1, s2) => s1 + "," + s2);
+                    var commaIds = ServerSettings.VideoItemsIds(jsonResponse.items);
 
-                    var newPlayList = await GetPlayListItems(commaIds);
-                    // Skips videos already collected, as judged by the equality of the video item
-                    // type. This keeps repeats across pages out of the result.
-                    foreach (var item in newPlayList.items.Where(item => !playlistitems.items.Contains(item)))
+                    var items = await GetVideoItems(ServerSettings.VideoListResponseUrl(commaIds));
+                    // Skips licensed videos, as GetPlayListItems does, and videos already collected, as judged
+                    // by the equality of the video item type. This keeps repeats across pages out of the result.
+                    foreach (var item in items.Where(item => !item.contentDetails.licensedContent).Select(YoutubeMapper.JsonVideoToObject).Where(item => !playlistitems.items.Contains(item)))
                     {
                         playlistitems.items.Add(item);
                     }
@@ -137,7 +132,7 @@ namespace DataAccessLayer.Youtube.Helper
             try
             {
                 var videoInfos =
-                    await DownloadUrlResolver.GetDownloadUrlsAsync("http://www.youtube.com/watch?v=" + id);
+                    await DownloadUrlResolver.GetDownloadUrlsAsync(ServerSettings.WatchUrl + id);
                 var video = videoInfos.ToList();
                 // Only MP4 streams that carry audio and report a resolution are candidates.
                 // Video-only streams and streams with an unknown resolution are excluded.

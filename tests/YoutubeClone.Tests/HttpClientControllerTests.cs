@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using HttpClientHandler;
+using Xunit;
+
+namespace YoutubeClone.Tests
+{
+    public class HttpClientControllerTests
+    {
+        [Fact]
+        public async Task Job22_PostRequest_AnswersTheBodyOnSuccess_EmptyOnFailure()
+        {
+            using var server = new OwnListener((path, body) => path == "/api/echo" ? (200, "posted " + body) : (500, "failed"));
+            FormUrlEncodedContent Form() => new FormUrlEncodedContent(new Dictionary<string, string> { ["team"] = "Karachi Kings" });
+
+            Assert.Equal("posted team=Karachi+Kings", await HttpClientController.PostRequest(server.BaseUrl, "api/echo", Form()));
+            Assert.Equal("", await HttpClientController.PostRequest(server.BaseUrl, "api/broken", Form()));
+        }
+    }
+}
