@@ -23,7 +23,6 @@ namespace Android.Content.PM
 {
     public enum ScreenOrientation
     {
-        Unspecified,
         Landscape,
         Portrait
     }

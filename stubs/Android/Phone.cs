@@ -140,11 +140,16 @@ namespace AndroidDevice
         private readonly List<Activity> _activities = new List<Activity>();
         private readonly List<AlertDialog> _dialogs = new List<AlertDialog>();
         private readonly List<string> _crashes = new List<string>();
+        private readonly bool _ownFiles;
         private string _share;
 
+        /// <summary>
+        /// Without a files folder the phone uses a fresh one, removed when it is disposed.
+        /// </summary>
         public Phone(Assembly app, string filesDir = null)
         {
             App = app;
+            _ownFiles = filesDir == null;
             FilesDir = filesDir ?? Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(FilesDir);
             ApplicationContext = new Application();
@@ -315,6 +320,7 @@ namespace AndroidDevice
         public void Dispose()
         {
             _ui.Stop();
+            if (_ownFiles) Directory.Delete(FilesDir, true);
         }
 
         internal void Post(Action action)

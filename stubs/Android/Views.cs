@@ -59,10 +59,6 @@ namespace Android.Views
             return Id == id ? this : null;
         }
 
-        public T FindViewById<T>(int id) where T : View
-        {
-            return (T)FindViewById(id);
-        }
     }
 
     public class ViewGroup : View
