@@ -1,98 +1,44 @@
-using System.Collections.Generic;
+using System;
+using System.IO;
 using System.Threading.Tasks;
-using System.Windows.Input;
-using Android.App;
-using Android.Content;
 using AndroidDevice;
 using Cirrious.CrossCore;
-using Cirrious.CrossCore.Plugins;
-using Cirrious.MvvmCross.Droid.Platform;
-using Cirrious.MvvmCross.Droid.Views;
-using Cirrious.MvvmCross.ViewModels;
+using LocalCache;
 using MvvmCross.MessageDialog;
 using MvvmCross.Network;
-using MvvmCross.Share;
+using ViewModelShared.ViewModels;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace YoutubeClone.Droid.Tests
 {
-    // A small app of one screen, on the device and the plug-ins' Android halves.
-    public class Resource
-    {
-        public class Layout { public const int Page = 1, Row = 2; }
-        public class Id { public const int edit = 10, echo = 11, list = 12, share = 13; }
-    }
-
-    public class TestSetup : MvxAndroidSetup
-    {
-        public TestSetup(Context context) : base(context) { }
-        protected override IMvxApplication CreateApp() => new TestApp();
-    }
-
-    public class TestApp : MvxApplication
-    {
-        public override void Initialize() => RegisterAppStart<PageViewModel>();
-    }
-
-    public class DialogBootstrap : MvxLoaderPluginBootstrapAction<MvvmCross.MessageDialog.PluginLoader, MvvmCross.MessageDialog.Droid.Plugin> { }
-    public class NetworkBootstrap : MvxLoaderPluginBootstrapAction<MvvmCross.Network.PluginLoader, MvvmCross.Network.Droid.Plugin> { }
-    public class ShareBootstrap : MvxLoaderPluginBootstrapAction<MvvmCross.Share.PluginLoader, MvvmCross.Share.Droid.Plugin> { }
-
-    [Activity(Label = "Test", MainLauncher = true, NoHistory = true)]
-    public class TestSplash : MvxSplashScreenActivity
-    {
-        public TestSplash() : base(Resource.Layout.Page) { }
-    }
-
-    public class PageView : MvxActivity
-    {
-        protected override void OnCreate(Android.OS.Bundle bundle)
-        {
-            base.OnCreate(bundle);
-            SetContentView(Resource.Layout.Page);
-        }
-    }
-
-    public class PageViewModel : MvxViewModel
-    {
-        private string _hello = "";
-        public int Sets;
-        public string Hello { get => _hello; set { _hello = value; Sets++; RaisePropertyChanged("Hello"); RaisePropertyChanged("Empty"); } }
-        public bool Empty => _hello == "";
-        public List<Item> Items { get; } = new List<Item> { new Item("One"), new Item("Two") };
-    }
-
-    public class Item
-    {
-        public Item(string name) { Name = name; }
-        public string Name { get; }
-        public ICommand Share => new MvxCommand<object>(p => Mvx.Resolve<IShare>().ShareContext(((Item)p).Name, "about " + ((Item)p).Name));
-    }
-
+    /// <summary>
+    /// The app on the device, joined by its Setup, against the services stand-in.
+    /// </summary>
     public class DeviceTests
     {
-        private static Phone Launch()
+        // One files folder for the whole run: PlayListManager keeps the file store of the first start.
+        private static readonly string FilesDir = Path.Combine(Path.GetTempPath(), "youtubeclone-droid-tests-" + Environment.ProcessId);
+
+        /// <summary>
+        /// A new start of the app, as a new process would begin it; the cache files stay unless cleared.
+        /// </summary>
+        internal static Phone Launch(bool clearFiles = true)
         {
-            var phone = new Phone(typeof(DeviceTests).Assembly);
+            if (clearFiles && Directory.Exists(FilesDir)) Directory.Delete(FilesDir, true);
+            SharedData.PlayListContainer = null;
+            BaseViewModel.NavigationParameter = null;
+            var phone = new Phone(typeof(Setup).Assembly, FilesDir);
             phone.Launch();
             return phone;
-        }
-
-        [Fact]
-        public void LaunchShowsTheStartViewModelsScreen()
-        {
-            using var phone = Launch();
-            Assert.Equal("activity: PageView\ntitle: \nedit #edit \"\"\nlist #list (2 rows)\n  1: text \"One\" | button #share\n  2: text \"Two\" | button #share\n",
-                phone.Screen().Replace("\r", ""));
         }
 
         [Theory]
         [InlineData(1, "A", DialogButton.Button1)]
         [InlineData(2, "2", DialogButton.Button2)]
         [InlineData(3, "C", DialogButton.Button3)]
-        public async Task MessageDialogAnswersTheButtonPressed(int buttons, string press, DialogButton answer)
+        public async Task Job15_MessageDialog_AnswersTheButtonPressed(int buttons, string press, DialogButton answer)
         {
             using var phone = Launch();
             Task<DialogButton> shown = null;
@@ -106,7 +52,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void NetworkStatusFollowsTheDeviceSetting()
+        public void Job16_Network_FollowsTheDeviceSetting()
         {
             using var phone = Launch();
             var network = Mvx.Resolve<INetwork>();
@@ -116,24 +62,14 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void RowButtonSharesItsItemThroughTheChooser()
+        public void Job20_AppConverters_ShowDurationAndViewsOfEachVideoRow()
         {
             using var phone = Launch();
-            phone.TapRow(2, "share");
-            Assert.Contains("share: \"Two\" \"about Two\"", phone.Screen());
-            phone.Back();
-            Assert.DoesNotContain("share:", phone.Screen());
-        }
-
-        [Fact]
-        public void TypedTextReachesTheViewModelOnceAndHiddenFollows()
-        {
-            using var phone = Launch();
-            phone.Type("edit", "abc");
-            Assert.Contains("text #echo \"abc\"", phone.Screen());
-            Assert.Equal(1, ((PageViewModel)((MvxActivity)phone.TopActivity).ViewModel).Sets);
-            phone.Type("edit", "");
-            Assert.DoesNotContain("#echo", phone.Screen());
+            phone.Tap("btn_search");
+            phone.Type("txt_search", "Karachi Kings v Lahore Qalandars highlights");
+            Assert.Contains("text \"Karachi Kings v Lahore Qalandars highlights\" | text \"04:13\" | text \"15,234 Views\"", phone.Screen());
+            Assert.Equal("0 Views", ((Cirrious.CrossCore.Converters.IMvxValueConverter)new Converters.ViewCountToFormatConverter()).Convert(null, null, null, null));
+            Assert.Equal("00:45", new Converters.SecondsToTimeConverter().Convert("PT45S", null, null, null));
         }
     }
 }
