@@ -140,17 +140,15 @@ namespace AndroidDevice
         private readonly List<Activity> _activities = new List<Activity>();
         private readonly List<AlertDialog> _dialogs = new List<AlertDialog>();
         private readonly List<string> _crashes = new List<string>();
-        private readonly bool _ownFiles;
         private string _share;
 
         /// <summary>
-        /// Without a files folder the phone uses a fresh one, removed when it is disposed.
+        /// The app's files (its cache) live in filesDir.
         /// </summary>
-        public Phone(Assembly app, string filesDir = null)
+        public Phone(Assembly app, string filesDir)
         {
             App = app;
-            _ownFiles = filesDir == null;
-            FilesDir = filesDir ?? Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
+            FilesDir = filesDir;
             Directory.CreateDirectory(FilesDir);
             ApplicationContext = new Application();
             NetworkOn = true;
@@ -320,7 +318,6 @@ namespace AndroidDevice
         public void Dispose()
         {
             _ui.Stop();
-            if (_ownFiles) Directory.Delete(FilesDir, true);
         }
 
         internal void Post(Action action)
