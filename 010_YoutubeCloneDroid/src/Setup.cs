@@ -15,6 +15,7 @@ using MvvmCross.Network.Droid;
 using MvvmCross.Share;
 using MvvmCross.Share.Droid;
 using YoutubeClone.Droid.ViewModels;
+using Cirrious.MvvmCross.Binding.Bindings.Target.Construction;
 using YoutubeClone.Droid.Bootstrap;
 using YoutubeClone.Droid.Converters;
 using Cirrious.MvvmCross.Plugins.DownloadCache;

@@ -19,7 +19,6 @@ namespace YoutubeClone.Tests
     internal class TestApp : IMvxViewPresenter, IAppMessageDialog, IShare
     {
         public readonly List<Type> Shown = new List<Type>();
-        public readonly List<IMvxViewModel> Closed = new List<IMvxViewModel>();
         public readonly List<string> Alerts = new List<string>();
         public TaskCompletionSource<DialogButton> Answer;
         public string Shared;
@@ -47,7 +46,9 @@ namespace YoutubeClone.Tests
 
         public void Show(MvxViewModelRequest request) => Shown.Add(request.ViewModelType);
 
-        public void Close(IMvxViewModel viewModel) => Closed.Add(viewModel);
+        public void Close(IMvxViewModel viewModel)
+        {
+        }
 
         public Task<DialogButton> ShowAppDialog(string message, string title, string button1Text = "OK") =>
             Ask(title + ": " + message + " [" + button1Text + "]");

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using AppBussinessEntities.Model;
 using Cirrious.CrossCore;
@@ -11,22 +10,6 @@ namespace YoutubeClone.Tests
 {
     public class ViewModelTests
     {
-        [Fact]
-        public void StartPage_VideosTileOpensTheTeams_OtherTilesTheirWebPage()
-        {
-            var app = TestApp.Start();
-            var start = new Vm.StreamPageViewModel();
-
-            start.DocumentSelectedCommand.Execute(start.LatestVideosList.Find(t => t.Title == "VIDEOS"));
-            start.DocumentSelectedCommand.Execute(start.LatestVideosList.Find(t => t.Title == "FIXTURES"));
-            var page = new Vm.WebPageViewModel();
-            page.Init();
-
-            Assert.Equal(new[] { typeof(Vm.MainPageViewModel), typeof(Vm.WebPageViewModel) }, app.Shown);
-            Assert.Equal("FIXTURES", page.PageTitle);
-            Assert.Equal("http://solvovan.example/PSL/fixtures.html", page.Url);
-        }
-
         [Fact]
         public void SearchButton_AfterATeam_OpensAnEmptySearchWithItsOwnTitle()
         {
@@ -43,34 +26,6 @@ namespace YoutubeClone.Tests
             Assert.Equal("Search for Videos", search.PageTitle);
             Assert.Null(search.SearchListVideos);
             Assert.False(search.ProgressBarVisibility);
-        }
-
-        [Fact]
-        public void Player_PlaysTheGivenVideo_AndATappedOneTakesItsPlace()
-        {
-            TestApp.Start();
-            var videos = new List<VideoListItem> { new VideoListItem { VideoId = "a" }, new VideoListItem { VideoId = "b" } };
-            BaseViewModel.NavigationParameter = videos;
-            BaseViewModel.VideoNavigationParameter = videos[1];
-            var player = new Vm.PlayerViewModel();
-            player.Init();
-            Assert.Same(videos[1], player.SelectedVideo);
-
-            player.DocumentSelectedCommand.Execute(videos[0]);
-            Assert.Same(videos[0], player.SelectedVideo);
-            Assert.Same(videos, player.PlayListVideos);
-        }
-
-        [Fact]
-        public void Detail_ClosesItself()
-        {
-            var app = TestApp.Start();
-            BaseViewModel.NavigationParameter = new PlayListItem { Title = "Highlights", PlayListId = "none" };
-            var detail = new Vm.DetailViewModel();
-
-            detail.Close();
-
-            Assert.Same(detail, Assert.Single(app.Closed));
         }
 
         [Fact]

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Threading.Tasks;
+using AppBussinessEntities;
 using AppHelper;
 using AppHelper.Manager;
 using DataAccessLayer.Youtube.Helper;
@@ -6,7 +8,7 @@ using Xunit;
 
 namespace YoutubeClone.Tests
 {
-    public class CatalogueAndAdsTests
+    public class LibraryCallTests
     {
         [Fact]
         public void Job19_Catalogue_GivesEachCategoryOnce_AndTheCoursesOfOne()
@@ -30,6 +32,18 @@ namespace YoutubeClone.Tests
             Assert.Null(GoogleAdsManager.GetAdsUnitAds(DeviceType.Iphone, AdsUnitType.MainPage));
             Assert.Null(GoogleAdsManager.GetAdsUnitAds(DeviceType.Droid, AdsUnitType.InnerPage));
             Assert.Null(GoogleAdsManager.GetAdsUnitAds(DeviceType.Ipad, AdsUnitType.InnerPage));
+        }
+
+        [Fact]
+        public async Task Job24_ShareVideoItem_SharesTheVideosWatchLink()
+        {
+            var app = TestApp.Start();
+            var video = (await YoutubeFeeds.GetPlayListItems("PLecHighlights")).items[0];
+
+            ShareContent.ShareVideoItem(video, Platform.Android);
+
+            Assert.Equal(video.Title + "\nCheck out this Video:\nhttps://www.youtube.com/watch?v=" + video.VideoId +
+                "\n\nTo watch more download this App:\nhttps://apps.example/android", app.Shared);
         }
     }
 }
