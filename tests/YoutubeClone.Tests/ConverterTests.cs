@@ -1,5 +1,6 @@
 using System;
 using AppHelper.Converters;
+using Cirrious.CrossCore.Converters;
 using Cirrious.CrossCore.UI;
 using Xunit;
 
@@ -10,43 +11,43 @@ namespace YoutubeClone.Tests
         [Fact]
         public void Job20_VisibilityConverters_MapOnlyTrueAndVisible()
         {
-            var visibility = new BooleanToVisibiltyConverter();
-            Assert.Equal(MvxVisibility.Visible, visibility.Convert(true, null, null, ""));
-            Assert.Equal(MvxVisibility.Collapsed, visibility.Convert(null, null, null, ""));
-            Assert.Equal(false, visibility.ConvertBack(MvxVisibility.Hidden, null, null, ""));
+            IMvxValueConverter visibility = new BooleanToVisibiltyConverter();
+            Assert.Equal(MvxVisibility.Visible, visibility.Convert(true, null, null, null));
+            Assert.Equal(MvxVisibility.Collapsed, visibility.Convert(null, null, null, null));
+            Assert.Equal(false, visibility.ConvertBack(MvxVisibility.Hidden, null, null, null));
 
-            var inverse = new BooleanToInverseVisibiltyConverter();
-            Assert.Equal(MvxVisibility.Collapsed, inverse.Convert(true, null, null, ""));
-            Assert.Equal(MvxVisibility.Visible, inverse.Convert("x", null, null, ""));
-            Assert.Equal(true, inverse.ConvertBack(MvxVisibility.Collapsed, null, null, ""));
+            IMvxValueConverter inverse = new BooleanToInverseVisibiltyConverter();
+            Assert.Equal(MvxVisibility.Collapsed, inverse.Convert(true, null, null, null));
+            Assert.Equal(MvxVisibility.Visible, inverse.Convert("x", null, null, null));
+            Assert.Equal(true, inverse.ConvertBack(MvxVisibility.Collapsed, null, null, null));
 
-            var toBoolean = new VisibiltyToBooleanConverter();
-            Assert.Equal(true, toBoolean.Convert(MvxVisibility.Visible, null, null, ""));
-            Assert.Equal(MvxVisibility.Collapsed, toBoolean.ConvertBack(null, null, null, ""));
+            IMvxValueConverter toBoolean = new VisibiltyToBooleanConverter();
+            Assert.Equal(true, toBoolean.Convert(MvxVisibility.Visible, null, null, null));
+            Assert.Equal(MvxVisibility.Collapsed, toBoolean.ConvertBack(null, null, null, null));
         }
 
         [Fact]
         public void Job20_DateConverters_FormatAndTellHowLongAgo()
         {
             var date = new DateTime(2016, 2, 4, 10, 30, 0);
-            Assert.Equal("2016-02-04", new DateToStringConverter().Convert(date, null, "yyyy-MM-dd", ""));
+            Assert.Equal("2016-02-04", ((IMvxValueConverter)new DateToStringConverter()).Convert(date, null, "yyyy-MM-dd", null));
 
-            var ago = new DateToGenericStringConverter();
-            Assert.Equal("1 year ago", ago.Convert(DateTime.Now.AddDays(-400).ToString("o"), null, null, ""));
-            Assert.Equal("1 month ago", ago.Convert(DateTime.Now.AddDays(-59).ToString("o"), null, null, ""));
-            Assert.Equal("2 weeks ago", ago.Convert(DateTime.Now.AddDays(-15).ToString("o"), null, null, ""));
-            Assert.Equal("3 hours ago", ago.Convert(DateTime.Now.AddHours(-3.5).ToString("o"), null, null, ""));
-            Assert.Equal("1 day ago", ago.Convert(DateTime.UtcNow.AddHours(-30).ToString("yyyy-MM-dd HH:mm:ss") + " UTC", null, null, ""));
-            Assert.Equal(string.Empty, ago.Convert("not a date", null, null, ""));
+            IMvxValueConverter ago = new DateToGenericStringConverter();
+            Assert.Equal("1 year ago", ago.Convert(DateTime.Now.AddDays(-400).ToString("o"), null, null, null));
+            Assert.Equal("1 month ago", ago.Convert(DateTime.Now.AddDays(-59).ToString("o"), null, null, null));
+            Assert.Equal("2 weeks ago", ago.Convert(DateTime.Now.AddDays(-15).ToString("o"), null, null, null));
+            Assert.Equal("3 hours ago", ago.Convert(DateTime.Now.AddHours(-3.5).ToString("o"), null, null, null));
+            Assert.Equal("1 day ago", ago.Convert(DateTime.UtcNow.AddHours(-30).ToString("yyyy-MM-dd HH:mm:ss") + " UTC", null, null, null));
+            Assert.Equal(string.Empty, ago.Convert("not a date", null, null, null));
         }
 
         [Fact]
         public void Job20_DurationConverter_ReadsIsoMinutesAndSeconds()
         {
-            var time = new StringToTimeConverrter();
-            Assert.Equal("04:13", time.Convert("PT4M13S", null, null, ""));
-            Assert.Equal("00:09", time.Convert("PT9S", null, null, ""));
-            Assert.Equal(string.Empty, time.Convert(null, null, null, ""));
+            IMvxValueConverter time = new StringToTimeConverrter();
+            Assert.Equal("04:13", time.Convert("PT4M13S", null, null, null));
+            Assert.Equal("00:09", time.Convert("PT9S", null, null, null));
+            Assert.Equal(string.Empty, time.Convert(null, null, null, null));
         }
     }
 }

@@ -1,6 +1,7 @@
 namespace AppHelper.Converters
 {
 	using System;
+	using System.Globalization;
 	using Cirrious.CrossCore.Converters;
 	using Cirrious.CrossCore.UI;
 
@@ -9,14 +10,14 @@ namespace AppHelper.Converters
 
 		#region methods
 
-		public object Convert(object value, Type targetType, object parameter, string language)
+		public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Anything that is not a boolean true, including null or a non-bool, yields Visible;
 			// only true collapses.
 			return (bool)!(value is bool && (bool)value) ? MvxVisibility.Visible : MvxVisibility.Collapsed;
 		}
 
-		public object ConvertBack(object value, Type targetType, object parameter, string language)
+		public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Only Collapsed maps back to true; Visible, Hidden or a non-visibility value all give
 			// false.

@@ -1,6 +1,7 @@
 namespace AppHelper.Converters
 {
 	using System;
+	using System.Globalization;
 	using Cirrious.CrossCore.Converters;
 	using Cirrious.CrossCore.UI;
 
@@ -9,13 +10,13 @@ namespace AppHelper.Converters
 
 		#region methods
 
-		public object Convert(object value, Type targetType, object parameter, string language)
+		public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Null or a non-bool value counts as false, so the element collapses.
 			return (MvxVisibility)(value is bool && (bool)value ? MvxVisibility.Visible : MvxVisibility.Collapsed);
 		}
 
-		public object ConvertBack(object value, Type targetType, object parameter, string language)
+		public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Anything other than Visible, including null, converts back to false.
 			return (bool)(value is MvxVisibility && (MvxVisibility)value == MvxVisibility.Visible);

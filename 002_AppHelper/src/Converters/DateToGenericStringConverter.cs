@@ -1,14 +1,15 @@
 namespace AppHelper.Converters
 {
 	using System;
+	using System.Globalization;
 	using Cirrious.CrossCore.Converters;
 
 	public class DateToGenericStringConverter : MvxValueConverter
 	{
 
 		#region methods
-		public object Convert(object value, Type targetType,
-							  object parameter, string language)
+		public override object Convert(object value, Type targetType,
+							  object parameter, CultureInfo culture)
 		{
 			
 			object dateStr;
@@ -106,8 +107,8 @@ namespace AppHelper.Converters
 			return dateStr;
 		}
 
-		public object ConvertBack(object value, Type targetType,
-								  object parameter, string language)
+		public override object ConvertBack(object value, Type targetType,
+								  object parameter, CultureInfo culture)
 		{
 			return value;
 		}

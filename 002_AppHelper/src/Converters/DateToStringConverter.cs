@@ -1,13 +1,14 @@
 namespace AppHelper.Converters
 {
 	using System;
+	using System.Globalization;
 	using Cirrious.CrossCore.Converters;
 
 	public class DateToStringConverter : MvxValueConverter
 	{
 		#region methods
-		public object Convert(object value, Type targetType,
-							  object parameter, string language)
+		public override object Convert(object value, Type targetType,
+							  object parameter, CultureInfo culture)
 		{
 			// A null value formats the current time, with the parameter as the format string when
 			// one is given.
@@ -31,8 +32,8 @@ namespace AppHelper.Converters
 			return date.ToString(parameter.ToString());
 		}
 
-		public object ConvertBack(object value, Type targetType,
-								  object parameter, string language)
+		public override object ConvertBack(object value, Type targetType,
+								  object parameter, CultureInfo culture)
 		{
 			return value;
 		}

@@ -1,6 +1,7 @@
 namespace AppHelper.Converters
 {
 	using System;
+	using System.Globalization;
 	using Cirrious.CrossCore.Converters;
 	using Cirrious.CrossCore.UI;
 
@@ -9,13 +10,13 @@ namespace AppHelper.Converters
 
 		#region methods
 
-		public object Convert(object value, Type targetType, object parameter, string language)
+		public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Only Visible gives true; null and other values give false.
 			return (bool)(value is MvxVisibility && (MvxVisibility)value == MvxVisibility.Visible);
 		}
 
-		public object ConvertBack(object value, Type targetType, object parameter, string language)
+		public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// A non-bool or null value converts back to Collapsed.
 			return (MvxVisibility)(value is bool && (bool)value ? MvxVisibility.Visible : MvxVisibility.Collapsed);

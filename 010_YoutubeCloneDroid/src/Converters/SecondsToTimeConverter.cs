@@ -55,8 +55,9 @@ namespace YoutubeClone.Droid.Converters
 		}
 
 		/// <summary>
-		/// Parses durations such as "PT4M13S" into "04:13" and "PT45S" into "00:45". Single digits
-		/// are zero-padded. Null or unparsable input returns an empty string.
+		/// Parses durations such as "PT4M13S" into "04:13" and "PT45S" into "00:45"; an hour part goes
+		/// in front, "PT1H2M3S" giving "01:02:03". Single digits are zero-padded. Null or unparsable
+		/// input returns an empty string.
 		/// </summary>
 		private string YoutubeTime(object value)
 		{
@@ -68,6 +69,10 @@ namespace YoutubeClone.Droid.Converters
 			{
 				string text = (string)value;
 				int minIndex = text.IndexOf('M');
+				int hourIndex = text.IndexOf('H');
+				string hours = hourIndex == -1 ? string.Empty : text.Substring(2, hourIndex - 2).PadLeft(2, '0') + ":";
+				// Minutes, or the seconds when there are no minutes, start after the hour part.
+				int start = hourIndex == -1 ? 2 : hourIndex + 1;
 
 				if (string.IsNullOrEmpty(text))
 				{
@@ -77,20 +82,20 @@ namespace YoutubeClone.Droid.Converters
 				{
 					try
 					{
-						string min = value.ToString().Substring(2, value.ToString().IndexOf('M') - 2);
+						string min = value.ToString().Substring(start, value.ToString().IndexOf('M') - start);
 						if (min.Length == 1)
 						{
 							min = "0" + min;
 						}
 
-						// Takes everything between 'M' and the trailing 'S'.
-						string sec = text.Substring(minIndex + 1, value.ToString().Length - 2 - minIndex);
+						// Takes everything between 'M' and the trailing 'S'; whole minutes give "00".
+						string sec = text.EndsWith("M") ? "00" : text.Substring(minIndex + 1, value.ToString().Length - 2 - minIndex);
 						if (sec.Length == 1)
 						{
 							sec = "0" + sec;
 						}
 
-						time = min + ":" + sec;
+						time = hours + min + ":" + sec;
 					}
 					catch
 					{
@@ -98,8 +103,8 @@ namespace YoutubeClone.Droid.Converters
 				}
 				else
 				{
-					time = "00";
-					string sec = value.ToString().Substring(2, value.ToString().IndexOf('S') - 2);
+					time = hours + "00";
+					string sec = text.EndsWith("H") ? "00" : value.ToString().Substring(start, value.ToString().IndexOf('S') - start);
 
 					if (sec.Length == 1)
 					{

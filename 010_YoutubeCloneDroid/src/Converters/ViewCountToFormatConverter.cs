@@ -25,7 +25,7 @@ namespace YoutubeClone.Droid.Converters
 				{
 					#region "Convert Humaneze"
 
-					return string.Format("{0:#,#}", (double.Parse(value.ToString()))) + " Views";
+					return string.Format("{0:#,0}", (double.Parse(value.ToString()))) + " Views";
 
 					#endregion
 				}
