@@ -63,11 +63,12 @@ namespace MvvmCross.MessageDialog.Droid
                     .SetMessage(message)
                     .SetPositiveButton(buttons[0], (sender, args) =>
                         tcs.SetResult(0))
-                    .SetTitle(title);
+                    .SetTitle(title)
+                    .SetCancelable(false);
                 builder1.Show();
 
                 // Completes only from a button handler, so the awaiting caller resumes after the
-                // user presses a button.
+                // user presses a button; back and taps outside do not close the dialog.
                 return await tcs.Task;
             }
             else
@@ -81,7 +82,8 @@ namespace MvvmCross.MessageDialog.Droid
                     .SetPositiveButton(buttons[0], (sender, args) =>
                         tcs.SetResult(0))
                     .SetTitle(title)
-                    .SetNegativeButton(buttons[1], (sender, args) => tcs.SetResult(1));
+                    .SetNegativeButton(buttons[1], (sender, args) => tcs.SetResult(1))
+                    .SetCancelable(false);
                 if (buttons.Length > 2)
                     builder1.SetNeutralButton(buttons[2], (sender, args) => tcs.SetResult(2));
                 builder1.Show();

@@ -318,6 +318,7 @@ namespace Android.App
         }
 
         internal string Title { get; private set; }
+        internal bool Cancelable { get; private set; } = true;
         internal readonly string[] ButtonTexts = new string[3];
         internal readonly EventHandler<DialogClickEventArgs>[] Handlers = new EventHandler<DialogClickEventArgs>[3];
 
@@ -345,6 +346,12 @@ namespace Android.App
             public Builder SetMessage(string message)
             {
                 _dialog.Message = message;
+                return this;
+            }
+
+            public Builder SetCancelable(bool cancelable)
+            {
+                _dialog.Cancelable = cancelable;
                 return this;
             }
 

@@ -221,14 +221,15 @@ namespace AndroidDevice
         }
 
         /// <summary>
-        /// Closes the share sheet or the top alert if one is open, else presses back in the top activity.
+        /// Closes the share sheet or the top alert if one is open (an alert that is not cancelable stays), else presses
+        /// back in the top activity.
         /// </summary>
         public void Back()
         {
             Run(() =>
             {
                 if (_share != null) _share = null;
-                else if (_dialogs.Count > 0) _dialogs.RemoveAt(_dialogs.Count - 1);
+                else if (_dialogs.Count > 0) { if (_dialogs[_dialogs.Count - 1].Cancelable) _dialogs.RemoveAt(_dialogs.Count - 1); }
                 else if (TopActivity != null) TopActivity.OnBackPressed();
             });
         }

@@ -45,6 +45,7 @@ namespace YoutubeClone.Droid.Tests
             var dialog = Mvx.Resolve<IAppMessageDialog>();
             phone.Run(() => shown = buttons == 1 ? dialog.ShowAppDialog("Message", "Title", "A")
                 : buttons == 2 ? dialog.ShowAppDialog("Message", "Title", "A", "B") : dialog.ShowAppDialog("Message", "Title", "A", "B", "C"));
+            phone.Back();
             Assert.Contains("alert: \"Title\" \"Message\" [A]" + (buttons > 1 ? " [B]" : "") + (buttons > 2 ? " [C]" : ""), phone.Screen());
             phone.PressDialogButton(press);
             Assert.Equal(answer, await shown);
@@ -70,6 +71,7 @@ namespace YoutubeClone.Droid.Tests
             Assert.Contains("text \"Karachi Kings v Lahore Qalandars highlights\" | text \"04:13\" | text \"15,234 Views\"", phone.Screen());
             Assert.Equal("0 Views", ((Cirrious.CrossCore.Converters.IMvxValueConverter)new Converters.ViewCountToFormatConverter()).Convert(null, null, null, null));
             Assert.Equal("00:45", new Converters.SecondsToTimeConverter().Convert("PT45S", null, null, null));
+            Assert.Equal("01:02:03", new Converters.SecondsToTimeConverter().Convert("PT1H2M3S", null, null, null));
         }
     }
 }
