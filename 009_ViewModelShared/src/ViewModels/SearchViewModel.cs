@@ -45,7 +45,7 @@ namespace ViewModelShared.ViewModels
 
         /// <summary>
         /// Every set starts a new search, so typing fires one request per change; results from
-        /// earlier requests may arrive after later ones.
+        /// earlier requests may arrive after later ones, and GetVideos drops them.
         /// </summary>
         public string SearchText
         {
@@ -78,6 +78,9 @@ namespace ViewModelShared.ViewModels
             ProgressBarVisibility = true;
 
             var videos = await PlayListManager.GetSearchPlayListItems(searchText);
+            // A search for newer typed text keeps the list and the busy flag to itself.
+            if (searchText != (this.searchText ?? searchText))
+                return;
             // When the result is null, both visibility flags keep their last values.
             if (videos != null)
             {
