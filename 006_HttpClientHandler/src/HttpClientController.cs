@@ -26,8 +26,8 @@ namespace HttpClientHandler
         #region "Public methods"
 
         /// <summary>
-        /// Any status except 304 has its body read and returned, so error pages come back as text
-        /// too.
+        /// Only a success status has its body read and returned, so error pages do not come back
+        /// as text.
         /// </summary>
         static async Task<string> SendHttpRequestForStringResponce(Uri uri, HttpMethod method, Stream requestContent = null, string contentType = null, Dictionary<string, string> headers = null, int timeoutInSeconds = 0)
         {
@@ -57,10 +57,11 @@ namespace HttpClientHandler
 
             HttpResponseMessage httpResponseMessage = await httpClient.SendAsync(httpRequestMessage);
 
-            // A 304 response returns an empty string, which GetAsync then reports as failure.
+            // A 304 or an error response returns an empty string, which GetAsync then reports as
+            // failure.
             var data = string.Empty;
 
-            if (httpResponseMessage.StatusCode != HttpStatusCode.NotModified)
+            if (httpResponseMessage.IsSuccessStatusCode)
             {
                 data = await httpResponseMessage.Content.ReadAsStringAsync();
             }

@@ -17,5 +17,13 @@ namespace YoutubeClone.Tests
             Assert.Equal("posted team=Karachi+Kings", await HttpClientController.PostRequest(server.BaseUrl, "api/echo", Form()));
             Assert.Equal("", await HttpClientController.PostRequest(server.BaseUrl, "api/broken", Form()));
         }
+
+        [Fact]
+        public async Task GetAsync_FailsOnAnErrorStatus()
+        {
+            using var server = new OwnListener((path, body) => (404, "{\"error\":{\"code\":404}}"));
+
+            Assert.False((await HttpClientController.GetAsync(server.BaseUrl + "missing")).Response.IsSucceeded);
+        }
     }
 }
