@@ -1,6 +1,6 @@
 // Stand-in for YouTube Data API v3, YouTube's watch page and Dailymotion's API and video pages: one HTTP server
 // on 127.0.0.1 whose every answer is computed from the request and channel.json (one channel, mirrored on
-// Dailymotion by the entries that carry a "dm" id).
+// Dailymotion by the entries that carry a "dm" id; a video with a "channel" of its own belongs to another channel).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -50,6 +50,9 @@ namespace Services
         public int Port { get; private set; }
         public string BaseAddress => "http://127.0.0.1:" + Port + "/";
 
+        /// <summary>Requests it holds true for are answered 503, as by an overloaded server.</summary>
+        public Func<Uri, bool> Unavailable { get; set; }
+
         /// <summary>The environment settings that point the app's addresses here.</summary>
         public Dictionary<string, string> Settings => new Dictionary<string, string>
         {
@@ -92,7 +95,7 @@ namespace Services
                 _ = Task.Run(() =>
                 {
                     Reply r;
-                    try { r = Route(c.Request.Url.AbsolutePath.Trim('/').Split('/'), c.Request.QueryString); }
+                    try { r = Unavailable != null && Unavailable(c.Request.Url) ? Error(503, "The service is unavailable.") : Route(c.Request.Url.AbsolutePath.Trim('/').Split('/'), c.Request.QueryString); }
                     catch (Exception e) { r = Error(500, e.Message); }
                     c.Response.StatusCode = r.Status;
                     c.Response.ContentType = r.Type;
@@ -159,7 +162,7 @@ namespace Services
         private Reply Search(NameValueCollection q)
         {
             var words = (q["q"] ?? "").ToLowerInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            bool Hit(JToken t) => words.All(((string)t["title"]).ToLowerInvariant().Contains);
+            bool Hit(JToken t) => words.All(((string)t["title"]).ToLowerInvariant().Contains) && (q["channelId"] == null || q["channelId"] == ChannelOf(t));
             var hits = data["videos"].Where(Hit).Select(v => (kind: "youtube#video", v))
                 .Concat(data["playlists"].Where(Hit).Select(p => (kind: "youtube#playlist", v: p)))
                 .OrderByDescending(h => (string)h.v["publishedAt"], StringComparer.Ordinal).ToList();
@@ -175,7 +178,7 @@ namespace Services
         private object Snippet(JToken t, object thumbnails) => new
         {
             publishedAt = (string)t["publishedAt"],
-            channelId = (string)data["channel"]["id"],
+            channelId = ChannelOf(t),
             channelTitle = (string)data["channel"]["title"],
             title = (string)t["title"],
             description = (string)t["description"],
@@ -308,6 +311,8 @@ namespace Services
                 : Error(404, "This stream does not exist.");
 
         // Common
+
+        private string ChannelOf(JToken t) => (string)t["channel"] ?? (string)data["channel"]["id"];
 
         private JToken Find(string list, string key, string value) => data[list].FirstOrDefault(t => (string)t[key] == value);
 

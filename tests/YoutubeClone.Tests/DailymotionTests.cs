@@ -16,6 +16,10 @@ namespace YoutubeClone.Tests
             Assert.Equal((27, "Analysis"), (playlists.pageInfo.totalResults, playlists.items.Last().Title));
             Assert.Equal((27, "x2ec27"), (videos.items.Count, videos.items.Last().VideoId));
             Assert.Equal(("253", "15234"), (videos.items[0].Duration, videos.items[0].ViewCount));
+
+            bool LaterPages(System.Uri url) => !url.Query.Contains("&page=1&");
+            Assert.Equal(25, (await TestServices.WhileFailing(LaterPages, () => DailymotionFeeds.GetPlayLists("easycricket"))).items.Count);
+            Assert.Equal(25, (await TestServices.WhileFailing(LaterPages, () => DailymotionFeeds.GetPlayListItems(playlists.items[0].PlayListId))).items.Count);
         }
 
         [Fact]

@@ -20,6 +20,19 @@ namespace YoutubeClone.Tests
                 Mvx.RegisterSingleton<IMvxFileStore>(new MvxFileStore(Path.Combine(Path.GetTempPath(), "youtubeclone-tests-" + Environment.ProcessId)));
             return Mvx.Resolve<IMvxFileStore>();
         }
+
+        /// <summary>Runs the call while the services stand-in answers 503 to the requests that fail; it must end.</summary>
+        public static async Task<T> WhileFailing<T>(Func<Uri, bool> fails, Func<Task<T>> call)
+        {
+            ServicesFixture.Server.Unavailable = fails;
+            try
+            {
+                var task = call();
+                Xunit.Assert.Same(task, await Task.WhenAny(task, Task.Delay(10000)));
+                return await task;
+            }
+            finally { ServicesFixture.Server.Unavailable = null; }
+        }
     }
 
     /// <summary>A test's own HTTP listener, answering each request from its path and body.</summary>

@@ -20,6 +20,16 @@ namespace YoutubeClone.Tests
         }
 
         [Fact]
+        public async Task APageThatFails_EndsEachList()
+        {
+            bool LaterPages(System.Uri url) => url.Query.Contains("pageToken=EC");
+
+            Assert.Equal(25, (await TestServices.WhileFailing(LaterPages, () => YoutubeFeeds.GetPlayLists(VirtualUniversityFeeds.ChannelId))).items.Count);
+            Assert.Equal(25, (await TestServices.WhileFailing(LaterPages, () => YoutubeFeeds.GetPlayListItems("PLecAllVideos"))).items.Count);
+            Assert.NotEmpty((await TestServices.WhileFailing(LaterPages, () => YoutubeFeeds.GetSearchPlayListItems(VirtualUniversityFeeds.ChannelId, ""))).items);
+        }
+
+        [Fact]
         public async Task PlaylistVideos_ComeFromEveryPage_WithoutTheLicensedOne()
         {
             var videos = (await YoutubeFeeds.GetPlayListItems("PLecAllVideos")).items;
@@ -33,7 +43,7 @@ namespace YoutubeClone.Tests
         [Theory]
         [InlineData("Islamabad United", "ecCricket16,ecCricket02,ecCricket07")]
         [InlineData("Quetta Gladiators", "")]
-        public async Task Search_FindsTitles_NewestFirst_WithoutLicensedOrPlaylists(string query, string ids)
+        public async Task Search_FindsTitles_OfTheChannel_NewestFirst_WithoutLicensedOrPlaylists(string query, string ids)
         {
             var videos = await VirtualUniversityFeeds.GetSearchPlayListItems("CS", query);
 

@@ -21,8 +21,8 @@ namespace DataAccessLayer
             {
                 string Url =DailymotionSettings.GetAllPlayListsUrl(pageId, channelId);
                 var httpClient = await HttpClientHandler.HttpClientController.GetAsync(Url);
-                // On a failed request the previous page's has_more is kept, so the loop goes on to
-                // the next page number instead of retrying.
+                // A failed request ends the paging with the pages gathered so far, since whether
+                // more follow is unknown.
                 if (httpClient.Response.IsSucceeded)
                 {
                     var responseString = httpClient.DataString;
@@ -33,6 +33,10 @@ namespace DataAccessLayer
                     {
                         playList.items.Add(DailymotionMapper.JsonToObject(item));
                     }
+                }
+                else
+                {
+                    break;
                 }
 
                 pageId++;
@@ -68,6 +72,11 @@ namespace DataAccessLayer
                     {
                         videoList.items.Add(DailymotionMapper.JsonVideoToObject(item));
                     }
+                }
+                else
+                {
+                    // A failed request ends the paging, as in GetPlayLists.
+                    break;
                 }
 
                 pageId++;

@@ -72,6 +72,8 @@ namespace DataAccessLayer.Youtube.Helper
                 BaseUrl +
                 "search?" +
                 "q="+query+
+                "&channelId=" +
+                channelId +
                 "&pageToken=" +
                 pageToken +
                 "&order=date" +

@@ -19,7 +19,7 @@ namespace DataAccessLayer.Youtube.Helper
             var jsonResponse = new PlayListJsonResponse();
             var playlist = new PlayList();
             // Pages are fetched until the service stops returning a next-page token, so all pages
-            // end up in one list.
+            // end up in one list; a failed page ends the list there, here and in the methods below.
             do
             {
                 var url = ServerSettings.PlaylistListResponseUrl(channelId, jsonResponse.nextPageToken);
@@ -33,6 +33,10 @@ namespace DataAccessLayer.Youtube.Helper
                     {
                         playlist.items.Add(YoutubeMapper.JsonToObject(responseItem));
                     }
+                }
+                else
+                {
+                    break;
                 }
             } while (!string.IsNullOrEmpty(jsonResponse.nextPageToken));
 
@@ -73,6 +77,10 @@ namespace DataAccessLayer.Youtube.Helper
                         }
                     }
                 }
+                else
+                {
+                    break;
+                }
             } while (!string.IsNullOrEmpty(jsonResponse.nextPageToken));
 
             return playlistitems;
@@ -105,6 +113,10 @@ namespace DataAccessLayer.Youtube.Helper
                     {
                         playlistitems.items.Add(item);
                     }
+                }
+                else
+                {
+                    break;
                 }
             } while (!string.IsNullOrEmpty(jsonResponse.nextPageToken));
 
