@@ -141,9 +141,8 @@ namespace BusinessLogicLayer
 				
 				var obj = serializer.DeserializeObject<VideoList> (strVideoObject);
 				
-				// Needs SharedData.PlayListContainer to be loaded; if it is null the catch returns
-				// null even when a cached file exists.
-				var videoConsins = SharedData.PlayListContainer.items.FirstOrDefault (x => x.PlayListId == playListId);
+				// A SharedData.PlayListContainer not yet loaded counts as the playlist not found.
+				var videoConsins = SharedData.PlayListContainer == null ? null : SharedData.PlayListContainer.items.FirstOrDefault (x => x.PlayListId == playListId);
 				
 				if (videoConsins != null) {
 					// A count differing from the playlist's VideoCount, or a playlist not found,

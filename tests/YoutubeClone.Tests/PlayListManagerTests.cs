@@ -46,6 +46,17 @@ namespace YoutubeClone.Tests
         }
 
         [Fact]
+        public async Task CachedVideos_OpenBeforeThePlaylistsAreLoaded_ThenTheServerRefreshesThem()
+        {
+            var cached = new VideoList();
+            cached.items.Add(new VideoListItem { VideoId = "cached" });
+            store.WriteFile("PLecKarachi", JsonConvert.SerializeObject(cached));
+
+            Assert.Equal("cached", (await manager.GetAllPlayListVideos("PLecKarachi")).items.Single().VideoId);
+            await TestApp.WaitUntil(() => store.TryReadTextFile("PLecKarachi", out var text) && text.Contains("ecCricket01"));
+        }
+
+        [Fact]
         public async Task CachedPlaylists_AnswerFirst_ThenTheServerRefreshesTheCache()
         {
             var cached = new PlayList();
