@@ -11,7 +11,7 @@ namespace BusinessLogicLayer
 		
 		/// <summary>
 		/// Extracts the JSON fields between the stream_audio_url and swf_url markers, wraps them in
-		/// braces and returns the stream_h264_url value.
+		/// braces and returns the stream_h264_url value; a page without both markers gives null.
 		/// </summary>
 		public static async Task<string> GetDailymotionUrl(string videoUrl)
 		{
@@ -19,6 +19,8 @@ namespace BusinessLogicLayer
 			var response = data.DataString;
 			int startIndex = response.IndexOf ("stream_audio_url");
 			int endIndex = response.IndexOf("swf_url");
+			if (startIndex == -1 || endIndex < startIndex)
+				return null;
 			string config = "{" + response.Substring(startIndex-1, endIndex-startIndex-1) + "}";
 			
 			var serilizer = Mvx.Resolve<IMvxJsonConverter>();

@@ -17,9 +17,11 @@ namespace DataAccessLayer
             var responseString = response.DataString;
            
             // Both keys must appear with stream_audio_url first, since the slice spans from the
-            // first key to just before swf_url.
+            // first key to just before swf_url; a page without them gives no address.
             var startIndex = responseString.IndexOf("stream_audio_url");
             var endIndex = responseString.IndexOf("swf_url");
+            if (startIndex == -1 || endIndex < startIndex)
+                return null;
             // Starting one character early keeps the key's opening quote, and braces are added so
             // the slice parses as a JSON object.
             string responseAudioObjectString = "{" + responseString.Substring(startIndex - 1, endIndex - startIndex - 1) + "}";

@@ -71,9 +71,10 @@ namespace YoutubeExtractor
                     sb.Append("&");
                 }
 
+                // ParseQueryString decoded the values, so they are encoded again here.
                 sb.Append(parameter.Key);
                 sb.Append("=");
-                sb.Append(parameter.Value);
+                sb.Append(WebUtility.UrlEncode(parameter.Value));
 
                 first = false;
             }
