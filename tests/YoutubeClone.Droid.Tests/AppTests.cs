@@ -16,12 +16,12 @@ using static YoutubeClone.Droid.Tests.DeviceTests;
 namespace YoutubeClone.Droid.Tests
 {
     /// <summary>
-    /// JOBS.md 1–13, each by the steps a person takes on the device.
+    /// The app's screens, each by the steps a person takes on the device.
     /// </summary>
     public class AppTests
     {
         [Fact]
-        public void Job01_Launch_OpensTheStartPageOfTiles_WithItsBanner()
+        public void Launch_OpensTheStartPageOfTiles_WithItsBanner()
         {
             using var phone = Launch();
             var screen = phone.Screen();
@@ -31,7 +31,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job02_InfoTile_ShowsItsPage_AndLinksOpenInTheSameView()
+        public void InfoTile_ShowsItsPage_AndLinksOpenInTheSameView()
         {
             using var phone = Launch();
             phone.TapRow(4);
@@ -41,7 +41,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job03_VideosTile_OpensTheFiveTeams_EachWithItsImage()
+        public void VideosTile_OpensTheFiveTeams_EachWithItsImage()
         {
             using var phone = Launch();
             phone.TapRow(3);
@@ -53,7 +53,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job04_Team_ListsItsVideos_OrSaysNoVideo()
+        public void Team_ListsItsVideos_OrSaysNoVideo()
         {
             using var phone = Launch();
             phone.TapRow(3);
@@ -73,7 +73,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job05_Search_ListsTheVideosMatchingTypedText()
+        public void Search_ListsTheVideosMatchingTypedText()
         {
             using var phone = Launch();
             phone.Tap("btn_search");
@@ -83,7 +83,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public async Task Job06_Playlists_ComeFromTheServer_ThenALaterStartReadsTheCacheAndRefreshesIt()
+        public async Task Playlists_ComeFromTheServer_ThenALaterStartReadsTheCacheAndRefreshesIt()
         {
             using (var phone = Launch())
             {
@@ -104,7 +104,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public async Task Job07_Playlist_ListsItsVideosWithoutLicensedOnes_AndOpenedAgainFromTheCache()
+        public async Task Playlist_ListsItsVideosWithoutLicensedOnes_AndOpenedAgainFromTheCache()
         {
             using var phone = Launch();
             phone.Tap("btn_playlist");
@@ -122,7 +122,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job08_Video_PlaysFullScreen_AtTheHighestMp4WithAudio()
+        public void Video_PlaysFullScreen_AtTheHighestMp4WithAudio()
         {
             using var phone = Launch();
             phone.Tap("btn_playlist");
@@ -132,7 +132,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job09_Player_PlaysTheGivenVideo_SwapsToATappedOne_AndGoesFullScreen()
+        public void Player_PlaysTheGivenVideo_SwapsToATappedOne_AndGoesFullScreen()
         {
             using var phone = Launch();
             BaseViewModel.NavigationParameter = new List<VideoListItem> { new VideoListItem { VideoId = "ecCricket01", Title = "One" }, new VideoListItem { VideoId = "ecCricket02", Title = "Two" } };
@@ -148,7 +148,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job10_ShareButton_SharesTheAppWithTheAndroidStoreLink()
+        public void ShareButton_SharesTheAppWithTheAndroidStoreLink()
         {
             using var phone = Launch();
             phone.Tap("btn_share");
@@ -160,7 +160,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job11_PlaylistOptions_SharesThePlaylistLink()
+        public void PlaylistOptions_SharesThePlaylistLink()
         {
             using var phone = Launch();
             phone.Tap("btn_playlist");
@@ -169,7 +169,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job12_Up_ClosesDetail_AndFinishesSearchAndTeams()
+        public void Up_ClosesDetail_AndFinishesSearchAndTeams()
         {
             using var phone = Launch();
             phone.Tap("btn_playlist");
@@ -186,7 +186,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job13_FirstView_ShowsHelloInATextAndAnEditBoundToIt()
+        public void FirstView_ShowsHelloInATextAndAnEditBoundToIt()
         {
             using var phone = Launch();
             phone.Start("FirstView");

@@ -38,7 +38,7 @@ namespace YoutubeClone.Droid.Tests
         [InlineData(1, "A", DialogButton.Button1)]
         [InlineData(2, "2", DialogButton.Button2)]
         [InlineData(3, "C", DialogButton.Button3)]
-        public async Task Job15_MessageDialog_AnswersTheButtonPressed(int buttons, string press, DialogButton answer)
+        public async Task MessageDialog_AnswersTheButtonPressed(int buttons, string press, DialogButton answer)
         {
             using var phone = Launch();
             Task<DialogButton> shown = null;
@@ -53,7 +53,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job16_Network_FollowsTheDeviceSetting()
+        public void Network_FollowsTheDeviceSetting()
         {
             using var phone = Launch();
             var network = Mvx.Resolve<INetwork>();
@@ -63,7 +63,7 @@ namespace YoutubeClone.Droid.Tests
         }
 
         [Fact]
-        public void Job20_AppConverters_ShowDurationAndViewsOfEachVideoRow()
+        public void AppConverters_ShowDurationAndViewsOfEachVideoRow()
         {
             using var phone = Launch();
             phone.Tap("btn_search");

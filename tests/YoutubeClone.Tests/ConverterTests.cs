@@ -9,7 +9,7 @@ namespace YoutubeClone.Tests
     public class ConverterTests
     {
         [Fact]
-        public void Job20_VisibilityConverters_MapOnlyTrueAndVisible()
+        public void VisibilityConverters_MapOnlyTrueAndVisible()
         {
             IMvxValueConverter visibility = new BooleanToVisibiltyConverter();
             Assert.Equal(MvxVisibility.Visible, visibility.Convert(true, null, null, null));
@@ -27,7 +27,7 @@ namespace YoutubeClone.Tests
         }
 
         [Fact]
-        public void Job20_DateConverters_FormatAndTellHowLongAgo()
+        public void DateConverters_FormatAndTellHowLongAgo()
         {
             var date = new DateTime(2016, 2, 4, 10, 30, 0);
             Assert.Equal("2016-02-04", ((IMvxValueConverter)new DateToStringConverter()).Convert(date, null, "yyyy-MM-dd", null));
@@ -42,7 +42,7 @@ namespace YoutubeClone.Tests
         }
 
         [Fact]
-        public void Job20_DurationConverter_ReadsIsoMinutesAndSeconds()
+        public void DurationConverter_ReadsIsoMinutesAndSeconds()
         {
             IMvxValueConverter time = new StringToTimeConverrter();
             Assert.Equal("04:13", time.Convert("PT4M13S", null, null, null));

@@ -8,7 +8,7 @@ namespace YoutubeClone.Tests
     public class DailymotionTests
     {
         [Fact]
-        public async Task Job17_PlaylistsAndVideos_ComeFromEveryPage()
+        public async Task PlaylistsAndVideos_ComeFromEveryPage()
         {
             var playlists = await DailymotionFeeds.GetPlayLists("easycricket");
             var videos = await DailymotionFeeds.GetPlayListItems(playlists.items[0].PlayListId);
@@ -23,7 +23,7 @@ namespace YoutubeClone.Tests
         }
 
         [Fact]
-        public async Task Job18_StreamAddress_FromTheVideoPage_BothCopies()
+        public async Task StreamAddress_FromTheVideoPage_BothCopies()
         {
             TestServices.Load();
             var page = (await DailymotionFeeds.GetPlayListItems("x4ec12")).items[0].PlayUrl;

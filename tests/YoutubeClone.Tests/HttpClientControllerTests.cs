@@ -9,7 +9,7 @@ namespace YoutubeClone.Tests
     public class HttpClientControllerTests
     {
         [Fact]
-        public async Task Job22_PostRequest_AnswersTheBodyOnSuccess_EmptyOnFailure()
+        public async Task PostRequest_AnswersTheBodyOnSuccess_EmptyOnFailure()
         {
             using var server = new OwnListener((path, body) => path == "/api/echo" ? (200, "posted " + body) : (500, "failed"));
             FormUrlEncodedContent Form() => new FormUrlEncodedContent(new Dictionary<string, string> { ["team"] = "Karachi Kings" });

@@ -11,7 +11,7 @@ namespace YoutubeClone.Tests
     public class LibraryCallTests
     {
         [Fact]
-        public void Job19_Catalogue_GivesEachCategoryOnce_AndTheCoursesOfOne()
+        public void Catalogue_GivesEachCategoryOnce_AndTheCoursesOfOne()
         {
             var categories = VirtualUniversityFeeds.Courses();
             Assert.Equal("ABF", categories[0].Code);
@@ -24,7 +24,7 @@ namespace YoutubeClone.Tests
         }
 
         [Fact]
-        public void Job21_AdUnit_FollowsDeviceAndPage_AndIsNullForPairsNotListed()
+        public void AdUnit_FollowsDeviceAndPage_AndIsNullForPairsNotListed()
         {
             Assert.Equal(AdsUnitConstant.AndroidMainPage, GoogleAdsManager.GetAdsUnitAds(DeviceType.Droid, AdsUnitType.MainPage));
             Assert.Equal(AdsUnitConstant.AndroidPlayListPage, GoogleAdsManager.GetAdsUnitAds(DeviceType.Droid, AdsUnitType.PlayListPage));
@@ -35,7 +35,7 @@ namespace YoutubeClone.Tests
         }
 
         [Fact]
-        public async Task Job24_ShareVideoItem_SharesTheVideosWatchLink()
+        public async Task ShareVideoItem_SharesTheVideosWatchLink()
         {
             var app = TestApp.Start();
             var video = (await YoutubeFeeds.GetPlayListItems("PLecHighlights")).items[0];

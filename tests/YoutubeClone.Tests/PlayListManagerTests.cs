@@ -23,7 +23,7 @@ namespace YoutubeClone.Tests
         }
 
         [Fact]
-        public async Task Job23_LocalDatabase_GivesTheCachedPlaylists_WithoutTheServer()
+        public async Task LocalDatabase_GivesTheCachedPlaylists_WithoutTheServer()
         {
             Assert.Null(manager.GetAllPlayListsFromLocalDatabase());
             await manager.GetAllPlayListsFromServer();

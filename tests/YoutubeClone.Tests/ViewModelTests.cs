@@ -29,7 +29,7 @@ namespace YoutubeClone.Tests
         }
 
         [Fact]
-        public async Task Job14_Splash_AsksToTryAgainWithoutPlaylists_ThenShowsTheMainPage()
+        public async Task Splash_AsksToTryAgainWithoutPlaylists_ThenShowsTheMainPage()
         {
             var app = TestApp.Start();
 
