@@ -30,7 +30,7 @@ namespace YoutubeClone.Droid.Views
 			SetContentView(Resource.Layout.DetailView);
 			ActionBar.SetDisplayHomeAsUpEnabled(true);
 
-			AddBanner(2131427407, AppHelper.AdsUnitType.DetailPage);
+			AddBanner(Resource.Id.bannerContainer, AppHelper.AdsUnitType.DetailPage);
 
 			var set = this.CreateBindingSet<DetailView, DetailViewModel>();
 			// Ties the shared loading overlay to the view model's busy flag.
@@ -65,7 +65,7 @@ namespace YoutubeClone.Droid.Views
 
 		public override bool OnOptionsItemSelected(IMenuItem item)
 		{
-			if (item.ItemId == 16908332)
+			if (item.ItemId == Android.Resource.Id.Home)
 			{
 				// Leaves through the view model, so MvvmCross handles the navigation back.
 				PageViewModel.Close();

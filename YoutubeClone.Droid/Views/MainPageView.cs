@@ -27,7 +27,7 @@ namespace YoutubeClone.Droid.Views
         {
             SetContentView(Resource.Layout.MainPageView);
 
-            AddBanner(2131427407, AppHelper.AdsUnitType.MainPage);
+            AddBanner(Resource.Id.bannerContainer, AppHelper.AdsUnitType.MainPage);
 
             var set = this.CreateBindingSet<MainPageView, MainPageViewModel>();
             set.Bind(BindableProgress).For(p => p.Visible).To(vm => vm.ProgressBarVisibility);
@@ -43,7 +43,7 @@ namespace YoutubeClone.Droid.Views
         {
             // Finishes the activity itself and returns true, so the base class never sees this
             // item.
-            if (item.ItemId == 16908332)
+            if (item.ItemId == Android.Resource.Id.Home)
             {
                 this.Finish();
                 return true;

@@ -20,7 +20,7 @@ namespace YoutubeClone.Droid.Views
 		{
 			SetContentView(Resource.Layout.PlaylistView);
 
-			AddBanner(2131427407, AppHelper.AdsUnitType.PlayListPage);
+			AddBanner(Resource.Id.bannerContainer, AppHelper.AdsUnitType.PlayListPage);
 
 			var set = this.CreateBindingSet<PlayListView, PlayListViewModel>();
 			set.Bind(BindableProgress).For(p => p.Visible).To(vm => vm.ProgressBarVisibility);

@@ -32,7 +32,7 @@ namespace YoutubeClone.Droid.Views
 		{
 			SetContentView(Resource.Layout.PlayerView);
 
-			AddBanner(2131427407, AppHelper.AdsUnitType.PlayerPage);
+			AddBanner(Resource.Id.bannerContainer, AppHelper.AdsUnitType.PlayerPage);
 
 			var set = this.CreateBindingSet<PlayerView, PlayerViewModel>();
 			set.Bind(BindableProgress).For(p => p.Visible).To(vm => vm.ProgressBarVisibility);

@@ -26,7 +26,7 @@ namespace YoutubeClone.Droid.Views
 			SetContentView(Resource.Layout.SearchView);
 			ActionBar.SetDisplayHomeAsUpEnabled(true);
 
-			AddBanner(2131427407, AppHelper.AdsUnitType.SearchPage);
+			AddBanner(Resource.Id.bannerContainer, AppHelper.AdsUnitType.SearchPage);
 
 			var set = this.CreateBindingSet<SearchView, SearchViewModel>();
 			set.Bind(BindableProgress).For(p => p.Visible).To(vm => vm.ProgressBarVisibility);
@@ -61,7 +61,7 @@ namespace YoutubeClone.Droid.Views
 
 		public override bool OnOptionsItemSelected(IMenuItem item)
 		{
-			if (item.ItemId == 16908332)
+			if (item.ItemId == Android.Resource.Id.Home)
 			{
 				// Finishes the activity but still passes the item on to the base handler.
 				this.Finish();

@@ -26,7 +26,7 @@ namespace YoutubeClone.Droid.Views
         {
             SetContentView(Resource.Layout.StreamPageView);
 
-            AddBanner(2131427407, AppHelper.AdsUnitType.MainPage);
+            AddBanner(Resource.Id.bannerContainer, AppHelper.AdsUnitType.MainPage);
 
             var set = this.CreateBindingSet<StreamPageView, StreamPageViewModel>();
             set.Bind(BindableProgress).For(p => p.Visible).To(vm => vm.ProgressBarVisibility);

@@ -1,6 +1,6 @@
-// Stand-in for Xamarin.Android's Android.App, Android.Content, Android.Content.PM, Android.Content.Res, Android.OS
-// and Android.Net: activities, intents, alerts, resources and connectivity, only the members the app calls. They run
-// on the device of AndroidDevice.Phone.
+// Stand-in for Xamarin.Android's Android (its resource ids), Android.App, Android.Content, Android.Content.PM,
+// Android.Content.Res, Android.OS and Android.Net: activities, intents, alerts, resources and connectivity, only the
+// members the app calls. They run on the device of AndroidDevice.Phone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +11,20 @@ using Android.Content.Res;
 using Android.OS;
 using Android.Views;
 using AndroidDevice;
+
+namespace Android
+{
+    /// <summary>
+    /// Android's own resource ids.
+    /// </summary>
+    public class Resource
+    {
+        public class Id
+        {
+            public const int Home = 16908332;
+        }
+    }
+}
 
 namespace Android.OS
 {

@@ -134,7 +134,7 @@ namespace AndroidDevice
     /// </summary>
     public sealed class Phone : IDisposable
     {
-        public const int HomeItemId = 16908332;
+        public const int HomeItemId = Android.Resource.Id.Home;
 
         private readonly UiThread _ui;
         private readonly List<Activity> _activities = new List<Activity>();

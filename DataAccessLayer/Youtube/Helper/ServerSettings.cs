@@ -77,7 +77,8 @@ namespace DataAccessLayer.Youtube.Helper
                 "&pageToken=" +
                 pageToken +
                 "&order=date" +
-                "&maxResults=25" +
+                "&maxResults=" +
+                MaxResults +
                 "&fields=nextPageToken,items(id)" +
                 "&part=snippet" +
                 "&key=" +
