@@ -1,5 +1,6 @@
 using Cirrious.CrossCore;
 using AppBussinessEntities.Model;
+using MvvmCross.Share;
 
 namespace AppBussinessEntities
 {
@@ -15,12 +16,11 @@ namespace AppBussinessEntities
         /// </summary>
         public static void SharePlayList(PlayListItem parameter, Platform platform)
         {
-            var _ObjParameters = parameter as PlayListItem;
-            var _ShareCommentContent = GetPlayListMessage(_ObjParameters.PlayListId, platform);
+            var _ShareCommentContent = GetPlayListMessage(parameter.PlayListId, platform);
 			// Resolved on each call, so an IShare implementation must be registered with MvvmCross
 			// before sharing.
-			var share = Cirrious.CrossCore.Mvx.Resolve<MvvmCross.Share.IShare>();
-			share.ShareContext(_ObjParameters.Title, _ShareCommentContent);
+			var share = Mvx.Resolve<IShare>();
+			share.ShareContext(parameter.Title, _ShareCommentContent);
         }
         /// <summary>
         /// PlayUrl is inserted into the message as it stands, so it should already be a full watch
@@ -28,15 +28,14 @@ namespace AppBussinessEntities
         /// </summary>
         public static void ShareVideoItem(VideoListItem parameter, Platform platform)
         {
-            var _ObjParameters = parameter as VideoListItem;
-            var _ShareCommentContent = GetVideoMessage(_ObjParameters.PlayUrl, platform);
-			var share = Cirrious.CrossCore.Mvx.Resolve<MvvmCross.Share.IShare>();
-			share.ShareContext(_ObjParameters.Title, _ShareCommentContent);
+            var _ShareCommentContent = GetVideoMessage(parameter.PlayUrl, platform);
+			var share = Mvx.Resolve<IShare>();
+			share.ShareContext(parameter.Title, _ShareCommentContent);
         }
         public static void ShareApplication(string appname, Platform platform)
         {
             var _ShareCommentContent = GetApplicationMessage(appname, platform);
-			var share = Cirrious.CrossCore.Mvx.Resolve<MvvmCross.Share.IShare>();
+			var share = Mvx.Resolve<IShare>();
 			share.ShareContext(appname, _ShareCommentContent);
         }
         /// <summary>

@@ -52,7 +52,7 @@ namespace YoutubeClone.Droid.ViewModels
             {
                 // It must be set before either ShowViewModel call, because both target pages read
                 // it when they initialize.
-                NavigationParameter = (object)p;
+                NavigationParameter = p;
                 // This is an exact, case-sensitive match, so only the tile titled "VIDEOS" opens
                 // the video list. Every other tile opens as a web page, using that item's HighUrl.
                 if (p.Title == "VIDEOS")

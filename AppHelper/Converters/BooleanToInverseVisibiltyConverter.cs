@@ -14,14 +14,14 @@ namespace AppHelper.Converters
 		{
 			// Anything that is not a boolean true, including null or a non-bool, yields Visible;
 			// only true collapses.
-			return (bool)!(value is bool && (bool)value) ? MvxVisibility.Visible : MvxVisibility.Collapsed;
+			return !(value is bool && (bool)value) ? MvxVisibility.Visible : MvxVisibility.Collapsed;
 		}
 
 		public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Only Collapsed maps back to true; Visible, Hidden or a non-visibility value all give
 			// false.
-			return (bool)(value is MvxVisibility && (MvxVisibility)value == MvxVisibility.Collapsed);
+			return value is MvxVisibility && (MvxVisibility)value == MvxVisibility.Collapsed;
 		}
 		#endregion
 	}

@@ -13,13 +13,13 @@ namespace AppHelper.Converters
 		public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Null or a non-bool value counts as false, so the element collapses.
-			return (MvxVisibility)(value is bool && (bool)value ? MvxVisibility.Visible : MvxVisibility.Collapsed);
+			return value is bool && (bool)value ? MvxVisibility.Visible : MvxVisibility.Collapsed;
 		}
 
 		public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Anything other than Visible, including null, converts back to false.
-			return (bool)(value is MvxVisibility && (MvxVisibility)value == MvxVisibility.Visible);
+			return value is MvxVisibility && (MvxVisibility)value == MvxVisibility.Visible;
 		}
 		#endregion
 	}

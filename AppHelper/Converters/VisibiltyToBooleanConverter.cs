@@ -13,13 +13,13 @@ namespace AppHelper.Converters
 		public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// Only Visible gives true; null and other values give false.
-			return (bool)(value is MvxVisibility && (MvxVisibility)value == MvxVisibility.Visible);
+			return value is MvxVisibility && (MvxVisibility)value == MvxVisibility.Visible;
 		}
 
 		public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			// A non-bool or null value converts back to Collapsed.
-			return (MvxVisibility)(value is bool && (bool)value ? MvxVisibility.Visible : MvxVisibility.Collapsed);
+			return value is bool && (bool)value ? MvxVisibility.Visible : MvxVisibility.Collapsed;
 		}
 
 		#endregion

@@ -27,8 +27,8 @@ namespace YoutubeExtractor
         /// </summary>
         public static async Task<string> DownloadString(string url)
         {
-            DataBytesDataObject t = await HttpClientController.GetAsync(url);
-            return ((BaseDataObject) t).Response.IsSucceeded ? t.DataString : null;
+            DataBytesDataObject data = await HttpClientController.GetAsync(url);
+            return data.Response.IsSucceeded ? data.DataString : null;
         }
 
         /// <summary>

@@ -47,8 +47,6 @@ namespace DataAccessLayer.Youtube.Helper
         /// </summary>
         public static async Task<PlayList> GetPlayLists(string code)
         {
-            var courselist = VUCoursesData.GetCourseList();
-            var courselistItems = courselist.Where(x => x.CategoryCode == code);
             var playlists = await YoutubeFeeds.GetPlayLists(ChannelId);
             return playlists;
         }
@@ -59,10 +57,7 @@ namespace DataAccessLayer.Youtube.Helper
         /// </summary>
         public static async Task<VideoList> GetSearchPlayListItems(string code, string query)
         {
-            var courselist = VUCoursesData.GetCourseList();
-            var courselistItems = courselist.Where(x => x.CategoryCode == code);
             var playlistitems = await YoutubeFeeds.GetSearchPlayListItems(ChannelId, query);
-            var result = new VideoList();
             return playlistitems;
         }
     }

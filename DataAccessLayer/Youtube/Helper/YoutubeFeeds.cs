@@ -152,10 +152,7 @@ namespace DataAccessLayer.Youtube.Helper
                 // Picks the highest resolution, and the first stream wins a tie. For example, with
                 // 360 and 720 candidates this returns the 720 stream. If there are no candidates
                 // the result is null.
-                var result = mp4Videos.FirstOrDefault(x => x.Resolution == mp4Videos.Max(y=>y.Resolution));
-                if (result != null)
-                    return result;
-                return null;
+                return mp4Videos.FirstOrDefault(x => x.Resolution == mp4Videos.Max(y=>y.Resolution));
             }
             catch
             {
@@ -175,7 +172,7 @@ namespace DataAccessLayer.Youtube.Helper
 
             foreach (var item in list.items)
             {
-                var playlistitems = await GetPlayListItems(item.PlayListId);
+                await GetPlayListItems(item.PlayListId);
                 playlist.items.Add(item);
             }
 
