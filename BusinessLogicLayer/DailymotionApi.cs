@@ -23,8 +23,8 @@ namespace BusinessLogicLayer
 				return null;
 			string config = "{" + response.Substring(startIndex-1, endIndex-startIndex-1) + "}";
 			
-			var serilizer = Mvx.Resolve<IMvxJsonConverter>();
-			var result = serilizer.DeserializeObject<DailyMotionObject>(config);
+			var serializer = Mvx.Resolve<IMvxJsonConverter>();
+			var result = serializer.DeserializeObject<DailyMotionObject>(config);
 			string url = result.stream_h264_url;
 			
 			return url;

@@ -142,12 +142,12 @@ namespace BusinessLogicLayer
 				var obj = serializer.DeserializeObject<VideoList> (strVideoObject);
 				
 				// A SharedData.PlayListContainer not yet loaded counts as the playlist not found.
-				var videoConsins = SharedData.PlayListContainer == null ? null : SharedData.PlayListContainer.items.FirstOrDefault (x => x.PlayListId == playListId);
+				var playListItem = SharedData.PlayListContainer == null ? null : SharedData.PlayListContainer.items.FirstOrDefault (x => x.PlayListId == playListId);
 				
-				if (videoConsins != null) {
+				if (playListItem != null) {
 					// A count differing from the playlist's VideoCount, or a playlist not found,
 					// starts a background refresh while the stale copy is returned.
-					if (obj.items.Count != videoConsins.VideoCount) {
+					if (obj.items.Count != playListItem.VideoCount) {
 						GetAllPlayListVideosFromServer (playListId);
 					}
 				} else {

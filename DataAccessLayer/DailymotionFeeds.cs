@@ -19,13 +19,13 @@ namespace DataAccessLayer
             var pageId = 1;
             do
             {
-                string Url =DailymotionSettings.GetAllPlayListsUrl(pageId, channelId);
-                var httpClient = await HttpClientHandler.HttpClientController.GetAsync(Url);
+                string url = DailymotionSettings.GetAllPlayListsUrl(pageId, channelId);
+                var response = await HttpClientHandler.HttpClientController.GetAsync(url);
                 // A failed request ends the paging with the pages gathered so far, since whether
                 // more follow is unknown.
-                if (httpClient.Response.IsSucceeded)
+                if (response.Response.IsSucceeded)
                 {
-                    var responseString = httpClient.DataString;
+                    var responseString = response.DataString;
                     dailymotionPlayList = JsonConvert.DeserializeObject<DailymotionPlayList>(responseString);
 
                     // A response without a list leaves this null and the loop throws.
@@ -59,11 +59,11 @@ namespace DataAccessLayer
             var pageId = 1;
             do
             {
-                string Url = DailymotionSettings.GetVideosUrl(playListId, pageId);
-                var httpClient = await HttpClientHandler.HttpClientController.GetAsync(Url);
-                if (httpClient.Response.IsSucceeded)
+                string url = DailymotionSettings.GetVideosUrl(playListId, pageId);
+                var response = await HttpClientHandler.HttpClientController.GetAsync(url);
+                if (response.Response.IsSucceeded)
                 {
-                    var responseString = httpClient.DataString;
+                    var responseString = response.DataString;
                     // Replaces the previous page's response, so has_more always reflects the
                     // latest successful page.
                     playlistResponse = JsonConvert.DeserializeObject<DailymotionVideoListResponse>(responseString);

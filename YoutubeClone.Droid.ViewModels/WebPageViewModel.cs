@@ -35,9 +35,9 @@ namespace YoutubeClone.Droid.ViewModels
             // This expects a PlayListItem to have been stored before navigation. A null parameter
             // throws NullReferenceException on the next line, and any other type throws on the
             // cast.
-            var e = (PlayListItem)BaseViewModel.NavigationParameter;
-            Url = e.HighUrl;
-            PageTitle =e.Title;
+            var item = (PlayListItem)BaseViewModel.NavigationParameter;
+            Url = item.HighUrl;
+            PageTitle =item.Title;
         }
         //*****************************************************************************************************
 

@@ -77,29 +77,28 @@ namespace YoutubeClone.Droid.Views
 		{
 			try
 			{
-				YoutubeExtractor.VideoInfo VideoInfo = await YoutubeFeeds.GetVideoUri(PageViewModel.SelectedVideo.VideoId);
+				YoutubeExtractor.VideoInfo videoInfo = await YoutubeFeeds.GetVideoUri(PageViewModel.SelectedVideo.VideoId);
 
-				if (VideoInfo != null)
+				if (videoInfo != null)
 				{
-					string videoUrl = VideoInfo.DownloadUrl;
-					VideoView VideoView = (VideoView)FindViewById(Resource.Id.VideoPlayerWebView);
-					MediaController MediaController = new MediaController(this);
+					string videoUrl = videoInfo.DownloadUrl;
+					VideoView videoView = (VideoView)FindViewById(Resource.Id.VideoPlayerWebView);
+					MediaController mediaController = new MediaController(this);
 
 					// The controller must be anchored to the view and linked to it as the media
 					// player before the view adopts it, or the controls have nothing to drive.
-					MediaController.SetAnchorView(VideoView);
-					MediaController.SetMediaPlayer(VideoView);
+					mediaController.SetAnchorView(videoView);
+					mediaController.SetMediaPlayer(videoView);
 
-					VideoView.SetMediaController(MediaController);
+					videoView.SetMediaController(mediaController);
 
 					Android.Net.Uri videoUri = Android.Net.Uri.Parse(videoUrl);
-					VideoView.SetVideoURI(videoUri);
-					VideoView.Start();
+					videoView.SetVideoURI(videoUri);
+					videoView.Start();
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string msg = ex.Message;
 			}
 		}
 	}
