@@ -22,10 +22,10 @@ namespace YoutubeClone.Droid.ViewModels
         //*****************************************************************************************************
         public ICommand DocumentSelectedCommand
         {
-            get { return new MvxCommand<object>(NavigateToDetailPage); }
+            get { return new MvxCommand<object>(SelectVideo); }
         }
-        //Navigating to same Page (Detail Page)
-        public void NavigateToDetailPage(object parameter)
+        //Selecting a video of this Page (Detail Page)
+        public void SelectVideo(object parameter)
         {
             // The parameter must be a VideoListItem; any other type throws InvalidCastException,
             // and null sets SelectedVideo to null.

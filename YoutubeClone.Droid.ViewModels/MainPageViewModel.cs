@@ -40,10 +40,10 @@ namespace YoutubeClone.Droid.ViewModels
         //*****************************************************************************************************
         public ICommand DocumentSelectedCommand
         {
-            get { return new MvxCommand<object>(NavigateToDetailPage); }
+            get { return new MvxCommand<object>(NavigateToTeamVideos); }
         }
-        //Navigating to Different Page (Main Page)
-        public void NavigateToDetailPage(object parameter)
+        //Navigating to the team's videos (Search Page)
+        public void NavigateToTeamVideos(object parameter)
         {
             // The parameter must be a PlayListItem or the cast throws. NavigationParameter has to
             // be set before ShowViewModel because the next page reads it during its setup.

@@ -19,10 +19,10 @@ namespace YoutubeClone.Droid.ViewModels
         /// </summary>
         public ICommand DocumentSelectedCommand
         {
-            get { return new MvxCommand<object>(NavigateToDetailPage); }
+            get { return new MvxCommand<object>(SelectVideo); }
         }
 
-        public void NavigateToDetailPage(object parameter)
+        public void SelectVideo(object parameter)
         {
             // The parameter must be a VideoListItem or the cast throws; null clears the selection.
             base.SelectedVideo = (VideoListItem)parameter;

@@ -40,10 +40,10 @@ namespace YoutubeClone.Droid.ViewModels
         //*****************************************************************************************************
         public ICommand DocumentSelectedCommand
         {
-            get { return new MvxCommand<object>(NavigateToDetailPage); }
+            get { return new MvxCommand<object>(NavigateToTilePage); }
         }
         //Navigating to differenet Pages
-        public void NavigateToDetailPage(object parameter)
+        public void NavigateToTilePage(object parameter)
         {
             // A parameter that is not a PlayListItem throws here; the null check below only covers
             // a null parameter.

@@ -27,15 +27,15 @@ namespace AppBussinessEntities.Model
 		/// Each get builds a new command; the bound item must be supplied as the command parameter.
 		/// </summary>
 		public ICommand OptionsCommand { 
-			get { return new MvxCommand<object>(NavigateToDetailPage); } 
+			get { return new MvxCommand<object>(SharePlayList); } 
 		}
 
 
 		/// <summary>
-		/// Despite the name, this shares the playlist; the parameter must be a PlayListItem or the
-		/// cast throws, and the platform is always iOS here.
+		/// Shares the playlist; the parameter must be a PlayListItem or the cast throws, and the
+		/// platform is always iOS here.
 		/// </summary>
-		public void NavigateToDetailPage(object parameter )
+		public void SharePlayList(object parameter )
 		{
 			PlayListItem playListItem = (PlayListItem)parameter;
 			ShareContent.SharePlayList(playListItem, Platform.iOS);

@@ -47,19 +47,19 @@ namespace ViewModelShared.ViewModels
         #region Commands
 
         /// <summary>
-        /// A new command is created on every get; each one calls NavigateToDetailPage with the
+        /// A new command is created on every get; each one calls SelectVideo with the
         /// command parameter.
         /// </summary>
         public ICommand DocumentSelectedCommand
         {
-            get { return new MvxCommand<object>(NavigateToDetailPage); }
+            get { return new MvxCommand<object>(SelectVideo); }
         }
 
         /// <summary>
         /// Swaps the playing video inside this screen instead of navigating; the parameter must be
         /// a VideoListItem or null.
         /// </summary>
-        async public void NavigateToDetailPage(object parameter)
+        async public void SelectVideo(object parameter)
         {
             ProgressBarVisibility = true;
             SelectedVideo = (VideoListItem)parameter;
